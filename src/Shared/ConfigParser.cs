@@ -37,10 +37,10 @@ namespace Shared
                 var c = data.FirstOrDefault(x => x.Key.ToLower() == column);
                 if(!string.IsNullOrEmpty(c.Key))
                 {
-                    value = c.Value.ToString();
+                    value = c.Value?.ToString() ?? "";
                 }
 
-                if(!string.IsNullOrEmpty(manipulationType))
+                if(!string.IsNullOrEmpty(manipulationType) && !string.IsNullOrEmpty(value))
                 {
                     value = value.Manipulate(manipulationType, manipulationParameters);
                 }

@@ -15,21 +15,22 @@ namespace Shared
                     {
                         if (parameters.Length == 1)
                         {
-                            value = value.Substring(Convert.ToInt16(parameters[0]));
+                            value = value.Substring(Math.Min(Convert.ToInt16(parameters[0]), value.Length));
                         }
                         else if (parameters.Length == 2)
                         {
-                            value = value.Substring(Convert.ToInt16(parameters[0]), Convert.ToInt16(parameters[1]));
+                            int start = Math.Min(Convert.ToInt16(parameters[0]), value.Length);
+                            value = value.Substring(start, Math.Min(Convert.ToInt16(parameters[1]), value.Length - start));
                         }
                     }
                     break;
 
                 case "format":
-                    value = string.Format(parameters[0], value);
+                    value = string.Format(parameters.Length > 0 ? string.Join(",", parameters) : "{0}", value);
                     break;
 
                 case "regex.replace":
-                    value = Regex.Replace(value, parameters[0] ?? "", parameters[1] ?? "");
+                    value = Regex.Replace(value, string.Join(",", parameters.Take(Math.Max(parameters.Length - 1, 1))), parameters.Length > 1 ? parameters.Last() : "");
                     break;
 
                 default:
