@@ -34,10 +34,10 @@ namespace Shared
                         }
                     }
                 }
-                var c = data.FirstOrDefault(x => x.Key.ToLower() == column);
-                if(!string.IsNullOrEmpty(c.Key))
+                var cell = data.FirstOrDefault(x => x.Key.ToLower() == column);
+                if(!string.IsNullOrEmpty(cell.Key))
                 {
-                    value = c.Value?.ToString() ?? "";
+                    value = cell.Value?.ToString() ?? "";
                 }
 
                 if(!string.IsNullOrEmpty(manipulationType) && !string.IsNullOrEmpty(value))
