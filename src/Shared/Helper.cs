@@ -11,7 +11,7 @@ namespace Shared
             switch (type.ToLower())
             {
                 case "substring":
-                    if (parameters.Where(x=> Int32.TryParse(x, out int i) == true).Count() == parameters.Length)
+                    if (parameters.All(x => Int32.TryParse(x, out _)))
                     {
                         if (parameters.Length == 1)
                         {
